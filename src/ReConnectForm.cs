@@ -58,7 +58,7 @@ namespace VW1404C
 
 
         bool RS232_Net = false;
-        int connect_type;
+        int connect_type = 1;
         /// <summary>
         /// One scan job covers last octets Start to End, inclusive, on subnet LAN1.LAN2.LAN3.
         /// </summary>

@@ -84,7 +84,7 @@ namespace VW1404C
 		
         public void MainControlThread()
         {
-            MainForm MainCtl = new MainForm(C_Port.PortName, m_IP, RS232_Net, DemoFlag);
+            SP MainCtl = new SP(C_Port.PortName, m_IP, RS232_Net, DemoFlag);
             MainCtl.ShowDialog();
             MainCtl.Dispose();
         }
@@ -319,6 +319,7 @@ namespace VW1404C
                     System.Threading.Thread.Sleep(300);
 
                     query_result_length = C_Port.ReadData(query_result, 0, 23);
+                    AutoIP_Setting();
 
                     // Bytes 13 to 18 of the serial reply are saved as the device MAC for later
                     // DHCP searches.
