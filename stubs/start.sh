@@ -3,7 +3,7 @@
 # the program from its output folder, under Xvfb where there is no display.
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
-dotnet build "$top/src/VW1404C.csproj" -nologo -v q
+dotnet build "$top/src/VW1404C.csproj" -nologo -v q -clp:ErrorsOnly
 gcc -shared -fPIC -o "$top/stubs/libptyioctl.so" "$top/stubs/ptyioctl.c" -ldl
 cd "$top/src/bin/Debug/net48"
 python3 "$top/stubs/device.py" --link COM1 &
