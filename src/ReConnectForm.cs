@@ -17,8 +17,8 @@ namespace VW1404C
         public ReConnectForm()
         {
             InitializeComponent();
-            // The first saved line is the last address that connected.
-            this.IPAddress_Connect.Text = connect_ip[0];
+            // The first saved line is the last address that connected; 0.0.0.0 when none is saved.
+            this.IPAddress_Connect.Text = connect_ip.Length > 0 ? connect_ip[0] : "0.0.0.0";
         }
 
         private MainForm FormParent;
@@ -34,7 +34,7 @@ namespace VW1404C
 
         public string My_Target_MAC { get; set; }
 
-        private string[] connect_ip = System.IO.File.ReadAllLines("connect_ip.txt");
+        private string[] connect_ip = System.IO.File.Exists("connect_ip.txt") ? System.IO.File.ReadAllLines("connect_ip.txt") : new string[0];
         public int ProcessBarIndex;
         public bool DemoFlag;
 
@@ -118,6 +118,7 @@ namespace VW1404C
                     byte[] Buf = Encoding.ASCII.GetBytes(Device_Instance);
                     int Time_Out = 50;
                     PingReply Pr = p.Send(IP, Time_Out, Buf, POptions);
+                    p.Dispose();
                     string temp_MAC = null;
                     IP_Test = "";
                     if (Pr.Status == IPStatus.Success)
@@ -222,14 +223,16 @@ namespace VW1404C
                     FormParent.m_Port.PortName = ComSel.Text;
                     if (FormParent.m_Port.OpenPort(115200) == false)
                     {
+                        this.Cursor = Cursors.Default;
                         MessageBox.Show(FormParent.m_Port.PortName + " open failed.");
                         return;
                     }
                     FormParent.m_Port.ClearReadBuf();
                     FormParent.m_Port.SendData(Data_Connect, 0, Data_Connect.Length);
                     Thread.Sleep(300);
-                    // The MAC address is taken from bytes 13 to 18 of this reply.
-                    Read_Leng = FormParent.m_Port.ReadData(TempIP, 0, 21);
+                    // The MAC address is taken from bytes 13 to 18 of this reply. A full 20-byte read
+                    // and the 1 added below give the total of 21.
+                    Read_Leng = FormParent.m_Port.ReadData(TempIP, 0, 20);
                     FormParent.Net_RS232 = false;
 
                     MAC[0] = TempIP[13];
@@ -267,10 +270,14 @@ namespace VW1404C
                 else
                 {
                     // The target MAC comes from the file written by an earlier USB connection, so
-                    // the scan depends on one USB connect having been done first.
-                    string[] MAC_String = System.IO.File.ReadAllLines(Mac_File_Name);
-                    if (string.IsNullOrEmpty(MAC_String[0]))
+                    // the scan depends on one USB connect having been done first; without it the scan
+                    // stops here.
+                    string[] MAC_String = System.IO.File.Exists(Mac_File_Name) ? System.IO.File.ReadAllLines(Mac_File_Name) : new string[0];
+                    if (MAC_String.Length == 0 || string.IsNullOrEmpty(MAC_String[0]))
+                    {
+                        this.Cursor = Cursors.Default;
                         return;
+                    }
                     Byte[] StartIP = new Byte[4];
                     Byte[] EndIP = new Byte[4];
                     StartIP = IPAddress_Connect.GetAddressBytes();
@@ -369,6 +376,7 @@ namespace VW1404C
                     }
                     if (Device_MAC_Effective_Number == 0)
                     {
+                        this.Cursor = Cursors.Default;
                         MessageBox.Show("No matched devices in the LAN.(" + My_Target_MAC + ")Plesae retry");
                         return;
                     }
@@ -386,6 +394,7 @@ namespace VW1404C
                     this.Cursor = Cursors.WaitCursor;
                     if (FormParent.E_Port.NetConnect(IP_1, 9760) == false)
                     {
+                        this.Cursor = Cursors.Default;
                         MessageBox.Show("Open Ethernet failed.");
                         return;
                     }
@@ -398,7 +407,7 @@ namespace VW1404C
                     Thread.Sleep(500);
                     Read_Leng = FormParent.E_Port.ReadData(TempIP, 3, 9);
                     this.Cursor = Cursors.Arrow;
-                    Read_Leng += 9;
+                    Read_Leng += 12;
                     FormParent.Net_RS232 = true;
                 }
 

@@ -76,7 +76,7 @@ namespace VW1404C
 			{
 				connect_ip[0] = "0.0.0.0";
 			}
-			IPAddress_Connect.Text = connect_ip[0];
+			IPAddress_Connect.Text = connect_ip.Length > 0 ? connect_ip[0] : "0.0.0.0";
 
 			C_Port = new ConnectorTool.SerialConnector();
 			C_Port.SetSerialItem(m_ConnectPort);
@@ -131,7 +131,7 @@ namespace VW1404C
                         y[i] = x[i];
                     }
                     portNum++;
-					name = Encoding.Default.GetString(y);
+					name = Encoding.Default.GetString(y).TrimEnd('\0');
                     ComSel.Items.Add(name);
                     
                 }
@@ -187,6 +187,7 @@ namespace VW1404C
                     byte[] buffer = Encoding.ASCII.GetBytes(data);
                     int timeout = 50;
                     PingReply reply = pingSender.Send(ip, timeout, buffer, options);
+                    pingSender.Dispose();
                     string mac_adress = null;
                     temp = "";
                     // Only addresses that answer within 50 ms add a line, in the form
@@ -308,6 +309,7 @@ namespace VW1404C
 
                     if (!C_Port.OpenPort(115200))
                     {
+                        this.Cursor = Cursors.Default;
                         MessageBox.Show(C_Port.PortName + " open failed.");
                         return;
                     }
@@ -356,12 +358,13 @@ namespace VW1404C
                 }
                 else //DHCP control
                 {
-                    // DHCP mode relies on Mac_address.txt written by an earlier USB connection; an
-                    // empty first line stops here.
-                    string[] allLines = System.IO.File.ReadAllLines(FilePath);
+                    // DHCP mode relies on Mac_address.txt written by an earlier USB connection; a
+                    // missing file or an empty first line stops here.
+                    string[] allLines = File.Exists(FilePath) ? System.IO.File.ReadAllLines(FilePath) : new string[0];
 
-                    if (String.IsNullOrEmpty(allLines[0]))
+                    if (allLines.Length == 0 || String.IsNullOrEmpty(allLines[0]))
                     {
+                        this.Cursor = Cursors.Default;
                         return;
                     }
                     byte[] IP_Start = new byte[4];
@@ -410,7 +413,7 @@ namespace VW1404C
                         EThread[i] = new Thread(() => Search_IP_Process_Multi(Thread_IP_Range));
                         EThread[i].Start();
 
-                        try_ip.Start = try_ip.Start + 8;
+                        try_ip.Start = try_ip.Start + 10;
 
                     }
 
@@ -441,7 +444,7 @@ namespace VW1404C
 
                     }
 
-                    string mac_origin;
+                    string mac_origin = "";
                     int mac_len = 0;
 
                     this.Device_MAC_Effective_Number = 0;
@@ -475,14 +478,20 @@ namespace VW1404C
                         }
 
                     }
-					this.Device_MAC_Effective_Number = 1;
+                    if (this.Device_MAC_Effective_Number == 0)
+                    {
+                        this.Cursor = Cursors.Default;
+                        MessageBox.Show("No matched devices in the LAN.(" + My_Target_MAC + ")Please retry");
+                        return;
+                    }
                     for (int i = 0; i < Device_MAC_Effective_Number; i++)
                     {
                         mac_origin = "";
                         mac_origin += this.Device_IP_Effective[i];
                     }
 
-                    this.m_IP = this.IPAddress_Connect.GetAddressBytes();
+                    // The device found last is the one connected to, and MainForm gets its address.
+                    this.m_IP = IPAddress.Parse(mac_origin).GetAddressBytes();
                     ip_name = m_IP[0].ToString() + "." + m_IP[1].ToString() + "." + m_IP[2].ToString() + "." + m_IP[3].ToString();
                     IPAddress ip = IPAddress.Parse(ip_name);
 

@@ -7,7 +7,7 @@ default); Mono opens it with libptyioctl.so preloaded (see ptyioctl.c).
 TCP: --host:--port (127.0.0.1:9760), one connection after another.
 
 A request is 7A C1 5F, a length byte counting itself and what follows, then the command.
-  connect 7A C1 5F 04 04 00 08: 20 bytes, 7A C1 5F AA, the MAC in bytes 13 to 18, the rest 0.
+  connect 7A C1 5F 04 04 00 08: 23 bytes, 7A C1 5F AA, the MAC in bytes 13 to 18, the rest 0.
   IP      7A C1 5F 03 93 00:    19 bytes, 7A C1 5F AA, the TCP side's IP in bytes 4 to 7.
 On TCP a reply comes without its first three bytes. Anything else gets no answer.
 """
@@ -25,7 +25,7 @@ HEADER = b"\x7a\xc1\x5f"
 
 def replies(args):
     mac = bytes.fromhex(args.mac)
-    connect = HEADER + b"\xaa" + bytes(9) + mac + bytes(1)
+    connect = HEADER + b"\xaa" + bytes(9) + mac + bytes(4)
     ip = HEADER + b"\xaa" + socket.inet_aton(args.host) + bytes(11)
     return {b"\x04\x00\x08": connect, b"\x93\x00": ip}
 

@@ -84,6 +84,45 @@ namespace VW1404C.Tests
         }
 
         [Fact]
+        public void WithNoSavedIpBothWindowsStartAtZeroAddress()
+        {
+            foreach (bool missing in new[] { true, false })
+            {
+                File.Delete("connect_ip.txt");
+                if (!missing)
+                {
+                    File.WriteAllText("connect_ip.txt", "");
+                }
+                using (VW1404 connect = new VW1404())
+                using (ReConnectForm reconnect = new ReConnectForm())
+                {
+                    Assert.Equal("0.0.0.0", Forms.Field<Control>(connect, "IPAddress_Connect").Text);
+                    Assert.Equal("0.0.0.0", Forms.Field<Control>(reconnect, "IPAddress_Connect").Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void SearchWithNoSavedMacStopsInBothWindows()
+        {
+            File.Delete("Mac_address.txt");
+            File.WriteAllText("connect_ip.txt", "127.0.0.1");
+            using (VW1404 connect = new VW1404())
+            using (MainForm main = new MainForm("", null, false, true))
+            using (ReConnectForm reconnect = new ReConnectForm())
+            {
+                Forms.Call(connect, "ConnectChange_Click", Forms.Field<RadioButton>(connect, "radioButton_DHCP"), EventArgs.Empty);
+                Assert.Null(Forms.Click(connect));
+                main.Show();
+                reconnect.Show(main);
+                Forms.Call(reconnect, "ConnectChange_Click", Forms.Field<RadioButton>(reconnect, "radioButton_DHCP"), EventArgs.Empty);
+                Assert.Null(Forms.Click(reconnect));
+                Assert.False(reconnect.IsDisposed);
+                main.Close();
+            }
+        }
+
+        [Fact]
         public void ReconnectReportsAPortThatWillNotOpenAndALinkThatDoesNotAnswer()
         {
             File.WriteAllText("connect_ip.txt", "127.0.0.2");
