@@ -75,14 +75,14 @@ namespace VW1404C
         /// </summary>
         private void ConnectChange_Click(object sender, EventArgs e)
         {
-            RadioButton buttonParent = (RadioButton)sender;
+            RadioButton clickedButton = (RadioButton)sender;
 
-            if (buttonParent == this.RS232_Connect)
+            if (clickedButton == this.RS232_Connect)
             {
                 connect_type = 1;
                 RS232_Net = false;
             }
-            else if (buttonParent == this.Net_Connect)
+            else if (clickedButton == this.Net_Connect)
             {
                 connect_type = 0;
                 RS232_Net = true;
@@ -166,12 +166,12 @@ namespace VW1404C
             // SendARP fills the Int64 in memory order, so the first MAC byte is the lowest byte.
             // For MAC 00-11-22-33-44-55 the value is 0x554433221100. Padding keeps the leading
             // zero bytes, and the loop reads the pairs from the end to give "001122334455".
-            string stratdress = Convert.ToString(macIpAddress, 16).PadLeft(12, '0').ToUpper();
+            string macAddrString = Convert.ToString(macIpAddress, 16).PadLeft(12, '0').ToUpper();
             int j = 12;
             StringBuilder addr = new StringBuilder();
             for (int i = 0; i < 6; i++)
             {
-                addr.Append(stratdress.Substring(j - 2, 2));
+                addr.Append(macAddrString.Substring(j - 2, 2));
                 j -= 2;
             }
             return addr.ToString();
@@ -184,7 +184,7 @@ namespace VW1404C
             // The same request frame is sent on every connection path.
             Byte[] Data_Connect = new Byte[7] { 0x7a, 0xC1, 0x5F, 0x04, 0x04, 0x00, 0x08 };
 
-            Byte[] TempIP = new Byte[25];
+            Byte[] Reply_Data = new Byte[25];
             int Read_Leng = 0;
             string IP_Connect = "";
             this.Cursor = Cursors.WaitCursor;
@@ -192,9 +192,9 @@ namespace VW1404C
             {
                 m_IP = IPAddress_Connect.GetAddressBytes();
                 IP_Connect = m_IP[0].ToString() + "." + m_IP[1].ToString() + "." + m_IP[2].ToString() + "." + m_IP[3].ToString();
-                IPAddress IP_1 = IPAddress.Parse(IP_Connect);
+                IPAddress IP_Address = IPAddress.Parse(IP_Connect);
                 this.Cursor = Cursors.WaitCursor;
-                if (FormParent.E_Port.NetConnect(IP_1, 9760) == false)
+                if (FormParent.E_Port.NetConnect(IP_Address, 9760) == false)
                 {
                     this.Cursor = Cursors.Default;
                     MessageBox.Show("Open Ethernet failed.");
@@ -202,14 +202,14 @@ namespace VW1404C
                 }
                 // The address is saved only after the connection opens. The file is overwritten
                 // with this single line.
-                using (System.IO.StreamWriter EeciteXilink_Hex =
+                using (System.IO.StreamWriter File_Writer =
                     new System.IO.StreamWriter("connect_ip.txt"))
                 {
-                    EeciteXilink_Hex.Write(IP_Connect);
+                    File_Writer.Write(IP_Connect);
                 }
                 FormParent.E_Port.SendData(Data_Connect, 0, Data_Connect.Length);
                 Thread.Sleep(500);
-                Read_Leng = FormParent.E_Port.ReadData(TempIP, 3, 9);
+                Read_Leng = FormParent.E_Port.ReadData(Reply_Data, 3, 9);
                 this.Cursor = Cursors.Arrow;
                 // A full 9-byte reply brings the total to 21, the value checked at the end.
                 Read_Leng += 12;
@@ -232,17 +232,17 @@ namespace VW1404C
                     Thread.Sleep(300);
                     // The MAC address is taken from bytes 13 to 18 of this reply. A full 20-byte read
                     // and the 1 added below give the total of 21.
-                    Read_Leng = FormParent.m_Port.ReadData(TempIP, 0, 20);
+                    Read_Leng = FormParent.m_Port.ReadData(Reply_Data, 0, 20);
                     FormParent.Net_RS232 = false;
 
-                    MAC[0] = TempIP[13];
-                    MAC[1] = TempIP[14];
-                    MAC[2] = TempIP[15];
-                    MAC[3] = TempIP[16];
-                    MAC[4] = TempIP[17];
-                    MAC[5] = TempIP[18];
+                    MAC[0] = Reply_Data[13];
+                    MAC[1] = Reply_Data[14];
+                    MAC[2] = Reply_Data[15];
+                    MAC[3] = Reply_Data[16];
+                    MAC[4] = Reply_Data[17];
+                    MAC[5] = Reply_Data[18];
 
-                    using (System.IO.StreamWriter EeciteXilink_Hex =
+                    using (System.IO.StreamWriter File_Writer =
                                         new System.IO.StreamWriter(Mac_File_Name))
                     {
                         // Each byte is written as exactly two uppercase hex digits, for example
@@ -261,7 +261,7 @@ namespace VW1404C
                                 ts = String.Format("{0:X}", num);
                             }
 
-                            EeciteXilink_Hex.Write(ts);
+                            File_Writer.Write(ts);
                         }
 
                     }
@@ -294,14 +294,14 @@ namespace VW1404C
                     Temp_IP_Range.Start = StartIP[3];
 
                     int Thread_count;
-                    int Thread_count_1;
+                    int Thread_count_Remainder;
 
                     // Each thread gets 10 addresses. For 255 that is 25 full threads plus one for
                     // the remaining 5, so 26 in total, and the last one covers .251 to .255.
                     Thread_count = Total_IP / 10;
-                    Thread_count_1 = Total_IP % 10;
+                    Thread_count_Remainder = Total_IP % 10;
 
-                    if (Thread_count_1 != 0)
+                    if (Thread_count_Remainder != 0)
                         Thread_count++;
 
                     Temp_IP_Range.LAN1 = StartIP[0];
@@ -312,10 +312,10 @@ namespace VW1404C
                     {
                         if (count == Thread_count - 1)
                         {
-                            if (Thread_count_1 == 0)
+                            if (Thread_count_Remainder == 0)
                                 Temp_IP_Range.End = Temp_IP_Range.Start + 9;
                             else
-                                Temp_IP_Range.End = Temp_IP_Range.Start + Thread_count_1 - 1;
+                                Temp_IP_Range.End = Temp_IP_Range.Start + Thread_count_Remainder - 1;
                         }
                         else
                             Temp_IP_Range.End = Temp_IP_Range.Start + 9;
@@ -358,14 +358,14 @@ namespace VW1404C
                     Data_Num = New_Array.Length;
 
                     My_Target_MAC = MAC_String[0].ToUpper();
-                    int eeeeee = My_Target_MAC.Length;
+                    int Target_MAC_Length = My_Target_MAC.Length;
                     for (int i = 0; i < Data_Num; i++, i++)
                     {
                         i++;
                         if (i >= Data_Num)
                             break;
                         // Only as many leading characters as the saved MAC has are compared.
-                        IP_ADD = New_Array[i].Substring(0, eeeeee);
+                        IP_ADD = New_Array[i].Substring(0, Target_MAC_Length);
                         if (IP_ADD == My_Target_MAC)
                         {
                             Device_MAC_Effective[Device_MAC_Effective_Number] = New_Array[i].Substring(0, 12);
@@ -390,22 +390,22 @@ namespace VW1404C
 
                     m_IP = IPAddress_Connect.GetAddressBytes();
                     IP_Connect = IP_ADD;
-                    IPAddress IP_1 = IPAddress.Parse(IP_Connect);
+                    IPAddress IP_Address = IPAddress.Parse(IP_Connect);
                     this.Cursor = Cursors.WaitCursor;
-                    if (FormParent.E_Port.NetConnect(IP_1, 9760) == false)
+                    if (FormParent.E_Port.NetConnect(IP_Address, 9760) == false)
                     {
                         this.Cursor = Cursors.Default;
                         MessageBox.Show("Open Ethernet failed.");
                         return;
                     }
-                    using (System.IO.StreamWriter EeciteXilink_Hex =
+                    using (System.IO.StreamWriter File_Writer =
                         new System.IO.StreamWriter("connect_ip.txt"))
                     {
-                        EeciteXilink_Hex.Write(IP_Connect);
+                        File_Writer.Write(IP_Connect);
                     }
                     FormParent.E_Port.SendData(Data_Connect, 0, Data_Connect.Length);
                     Thread.Sleep(500);
-                    Read_Leng = FormParent.E_Port.ReadData(TempIP, 3, 9);
+                    Read_Leng = FormParent.E_Port.ReadData(Reply_Data, 3, 9);
                     this.Cursor = Cursors.Arrow;
                     Read_Leng += 12;
                     FormParent.Net_RS232 = true;
