@@ -151,7 +151,6 @@ namespace VW1404C
         /// <returns>IP地址映射的MAC地址</returns>
         public static string GetMacUsingARP(string IPAddr)
         {
-            IPAddress IP = IPAddress.Parse(IPAddr);
             Int64 macIpAddress = 0;
             Int32 addrLength = 6;
             Boolean Error = false;
@@ -278,10 +277,8 @@ namespace VW1404C
                         this.Cursor = Cursors.Default;
                         return;
                     }
-                    Byte[] StartIP = new Byte[4];
-                    Byte[] EndIP = new Byte[4];
-                    StartIP = IPAddress_Connect.GetAddressBytes();
-                    EndIP = IPAddress_Connect.GetAddressBytes();
+                    Byte[] StartIP = IPAddress_Connect.GetAddressBytes();
+                    Byte[] EndIP = IPAddress_Connect.GetAddressBytes();
                     // Only the last octet changes: .1 to .255 on the subnet of the typed address,
                     // 255 addresses in all.
                     StartIP[3] = 1;
@@ -347,9 +344,9 @@ namespace VW1404C
                     IP_ADD = "";
                     int Data_Num = 0;
                     Device_MAC_Effective_Number = 0;       //计数清零
-                    // 255 entries is enough for every scanned address.
-                    Device_MAC_Effective = new string[255];   //初始化数组
-                    Device_IP_Effective = new string[255];   //初始化数组
+                    // One entry for every scanned address.
+                    Device_MAC_Effective = new string[Total_IP];   //初始化数组
+                    Device_IP_Effective = new string[Total_IP];   //初始化数组
                     // Split() breaks on all whitespace, so each "IP\tMAC\r\n" becomes IP, MAC and
                     // an empty string. Two hits give [ip1, mac1, "", ip2, mac2, "", ""]. The loop
                     // visits i = 1, 4, 7 and so on, which are the MAC positions, with the IP at i

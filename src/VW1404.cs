@@ -70,7 +70,7 @@ namespace VW1404C
 			// becomes the default IP.
 			if (File.Exists("connect_ip.txt"))
 			{
-				connect_ip = (System.IO.File.ReadAllLines("connect_ip.txt"));
+				connect_ip = System.IO.File.ReadAllLines("connect_ip.txt");
 			}
 			else
 			{
@@ -367,10 +367,8 @@ namespace VW1404C
                         this.Cursor = Cursors.Default;
                         return;
                     }
-                    byte[] IP_Start = new byte[4];
-                    byte[] IP_End = new byte[4];
-                    IP_Start = this.IPAddress_Connect.GetAddressBytes();
-                    IP_End = this.IPAddress_Connect.GetAddressBytes();
+                    byte[] IP_Start = this.IPAddress_Connect.GetAddressBytes();
+                    byte[] IP_End = this.IPAddress_Connect.GetAddressBytes();
                     IP_Start[3] = 1; IP_End[3] = 255;
                     int IP_num = 255;
                     this.Search_Result = "";
@@ -448,10 +446,10 @@ namespace VW1404C
                     int mac_len = 0;
 
                     this.Device_MAC_Effective_Number = 0;
-                    this.Device_MAC_Effective = new string[255];
-                    this.Device_IP_Effective = new string[255];
+                    this.Device_MAC_Effective = new string[IP_num];
+                    this.Device_IP_Effective = new string[IP_num];
 
-                    string[] search_result_split = Search_Result.Split((char[])null);
+                    string[] search_result_split = Search_Result.Split();
                     mac_len = search_result_split.Length;
                     My_Target_MAC = allLines[0].ToUpper();
                     int string_length = My_Target_MAC.Length;
