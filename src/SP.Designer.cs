@@ -32,7 +32,7 @@ namespace VW1404C
             this.Name = "SP";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "SP";
-            this.Load += new System.EventHandler(this.SP_Load_1);
+            this.Load += new System.EventHandler(this.SP_Load);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.SP_MouseMove);
             this.ResumeLayout(false);
         }

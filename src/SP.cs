@@ -83,10 +83,5 @@ namespace VW1404C
         {
             SP_Timer.Enabled = true;
         }
-
-        private void SP_Load_1(object sender, EventArgs e)
-        {
-            SP_Timer.Enabled = true;
-        }
     }
 }
