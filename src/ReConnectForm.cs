@@ -104,7 +104,7 @@ namespace VW1404C
             {
                 IP_Range Temp_IP_Range = (IP_Range)E_IP_Range;
                 IPAddress IP = null;
-                string IP_Test = "";
+                string Result_Line = "";
                 string IPAddrStr = "";
                 IPAddrStr = Temp_IP_Range.LAN1.ToString() + "." + Temp_IP_Range.LAN2.ToString() + "." + Temp_IP_Range.LAN3.ToString() + ".";
                 for (int IP_Count = Temp_IP_Range.Start; IP_Count <= Temp_IP_Range.End; IP_Count++)
@@ -114,26 +114,26 @@ namespace VW1404C
                     PingOptions POptions = new PingOptions();
                     POptions.DontFragment = true;
 
-                    string Device_Instance = "test";
-                    byte[] Buf = Encoding.ASCII.GetBytes(Device_Instance);
+                    string Ping_Data = "test";
+                    byte[] Buf = Encoding.ASCII.GetBytes(Ping_Data);
                     int Time_Out = 50;
                     PingReply Pr = p.Send(IP, Time_Out, Buf, POptions);
                     p.Dispose();
                     string temp_MAC = null;
-                    IP_Test = "";
+                    Result_Line = "";
                     if (Pr.Status == IPStatus.Success)
                     {
-                        IP_Test += IP.ToString();
-                        IP_Test += "\t";
+                        Result_Line += IP.ToString();
+                        Result_Line += "\t";
                         temp_MAC = GetMacUsingARP(IP.ToString());
-                        IP_Test += temp_MAC;
-                        IP_Test += "\r\n";
+                        Result_Line += temp_MAC;
+                        Result_Line += "\r\n";
                     }
                     // Several scan threads append to the shared string, and += is a
                     // read-modify-write, so it must stay under the lock.
                     lock (locker)
                     {
-                        Search_Result += IP_Test;
+                        Search_Result += Result_Line;
                         ProcessBarIndex++;
                     }
                 }
@@ -351,8 +351,8 @@ namespace VW1404C
                     // an empty string. Two hits give [ip1, mac1, "", ip2, mac2, "", ""]. The loop
                     // visits i = 1, 4, 7 and so on, which are the MAC positions, with the IP at i
                     // - 1.
-                    string[] New_Array = Search_Result.Split();
-                    Data_Num = New_Array.Length;
+                    string[] Search_Result_Split = Search_Result.Split();
+                    Data_Num = Search_Result_Split.Length;
 
                     My_Target_MAC = MAC_String[0].ToUpper();
                     int Target_MAC_Length = My_Target_MAC.Length;
@@ -362,11 +362,11 @@ namespace VW1404C
                         if (i >= Data_Num)
                             break;
                         // Only as many leading characters as the saved MAC has are compared.
-                        IP_ADD = New_Array[i].Substring(0, Target_MAC_Length);
+                        IP_ADD = Search_Result_Split[i].Substring(0, Target_MAC_Length);
                         if (IP_ADD == My_Target_MAC)
                         {
-                            Device_MAC_Effective[Device_MAC_Effective_Number] = New_Array[i].Substring(0, 12);
-                            Device_IP_Effective[Device_MAC_Effective_Number] = New_Array[i - 1];
+                            Device_MAC_Effective[Device_MAC_Effective_Number] = Search_Result_Split[i].Substring(0, 12);
+                            Device_IP_Effective[Device_MAC_Effective_Number] = Search_Result_Split[i - 1];
                             Device_MAC_Effective_Number++;
 
                         }

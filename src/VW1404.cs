@@ -84,9 +84,9 @@ namespace VW1404C
 		
         public void MainControlThread()
         {
-            SP MainCtl = new SP(C_Port.PortName, m_IP, RS232_Net, DemoFlag);
-            MainCtl.ShowDialog();
-            MainCtl.Dispose();
+            SP splash = new SP(C_Port.PortName, m_IP, RS232_Net, DemoFlag);
+            splash.ShowDialog();
+            splash.Dispose();
         }
 
         private void VW1404_Load(object sender, EventArgs e)
